@@ -24,7 +24,6 @@ namespace Evangeline.Tests
   {
     public static readonly string Root = FindRoot();
     public static readonly List<string> Messages = new List<string>();
-    public static readonly List<string> Requests = new List<string>();
     public static string Temp;
     public static ArcMapWindow ArcMap;
 
@@ -46,29 +45,29 @@ namespace Evangeline.Tests
       Registry.CurrentUser.DeleteSubKeyTree(@"Software\PRIVONOR", false);
       Registry.CurrentUser.CreateSubKey(@"Software\PRIVONOR\EGIS Gateway").SetValue("LAST_USED_ON", "2026-10-15T00:00:00");
 
-      ProcessStartInfo info = new ProcessStartInfo("python3",
-        "-m http.server --bind 127.0.0.1 8765 --directory \"" + Path.Combine(Root, "stubs", "egis-server") + "\"");
-      info.UseShellExecute = false;
-      info.RedirectStandardError = true;
-      info.RedirectStandardOutput = true;
-      Process server = Process.Start(info);
-      server.ErrorDataReceived += delegate(object sender, DataReceivedEventArgs e)
+      // The EGIS web server stand-in, unless one is serving already.
+      if (!Serving())
       {
-        if (e.Data != null)
-          lock (Requests) Requests.Add(e.Data);
-      };
-      server.BeginErrorReadLine();
-      AppDomain.CurrentDomain.ProcessExit += delegate { server.Kill(); };
-      for (int i = 0; ; i++)
-      {
-        try { new TcpClient("127.0.0.1", 8765).Close(); break; }
-        catch (SocketException) { if (i > 100) throw; Thread.Sleep(100); }
+        Process server = Process.Start("sh", "-c 'exec python3 -m http.server --bind 127.0.0.1 8765 --directory \"" +
+          Path.Combine(Root, "stubs", "egis-server") + "\" >/dev/null 2>&1'");
+        AppDomain.CurrentDomain.ProcessExit += delegate { server.Kill(); };
+        for (int i = 0; !Serving(); i++)
+        {
+          if (i > 100) throw new TimeoutException("The EGIS web server stand-in did not start");
+          Thread.Sleep(100);
+        }
       }
 
       Thread ui = new Thread(Loop);
       ui.IsBackground = true;
       ui.SetApartmentState(ApartmentState.STA);
       ui.Start();
+    }
+
+    private static bool Serving()
+    {
+      try { new TcpClient("127.0.0.1", 8765).Close(); return true; }
+      catch (SocketException) { return false; }
     }
 
     private static string FindRoot()
