@@ -17,9 +17,8 @@ namespace Evangeline.Tests
         ToolStripMenuItem servers = (ToolStripMenuItem)Host.Field(form, "tsmiServers");
         Assert.Equal(new[] { "central", "coastal" }, servers.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
         Assert.True(((ToolStripMenuItem)servers.DropDownItems[0]).Checked);
-        Assert.Equal(new[] { "New Parish Boundaries layer (" + Host.Date(12, 7, 9) + ")", "Server maintenance (" + Host.Date(10, 14, 15) + ")" },
-          Host.Titles(Host.Tree(form).Nodes));
-        Assert.Equal("EGIS Gateway - central - Announcements", form.Text);
+        Assert.Equal(new[] { "EGIS Gateway - central - Announcements",
+          "New Parish Boundaries layer (" + Host.Date(12, 7, 9) + ")", "Server maintenance (" + Host.Date(10, 14, 15) + ")" }, Host.FirstView);
         Assert.True(((ToolStripItem)Host.Field(form, "tsbLayers")).Enabled);
         Assert.Equal("Ready", ((ToolStripItem)Host.Field(form, "tsslStatus")).Text);
       });
@@ -104,8 +103,9 @@ namespace Evangeline.Tests
         ToolStripMenuItem servers = (ToolStripMenuItem)Host.Field(form, "tsmiServers");
         string[] messages = Host.MessagesDuring(delegate
         {
+          int first = Host.Messages.Count;
           servers.DropDownItems[1].PerformClick();
-          Host.WaitFor(delegate { return Host.Messages.Any(m => m.Contains("could not be read")); });
+          Host.WaitFor(delegate { return Host.Messages.Skip(first).Any(m => m.Contains("could not be read")); });
         }, 300);
         try
         {
@@ -114,6 +114,7 @@ namespace Evangeline.Tests
             "Warning: EGIS Gateway was unable to read some content from the EGIS Gateway Server.  The following channels could not be read: " +
             Environment.NewLine + Environment.NewLine + "Layers" + Environment.NewLine + "Please try again later by clicking 'Refresh Content' on the Options menu." },
             messages.Take(2));
+          Host.Click(form, "tsbAnnouncements");
           Assert.StartsWith("Coastal office hours", Host.Tree(form).Nodes[0].Text);
           Assert.True(((ToolStripItem)Host.Field(form, "tsbAnnouncements")).Enabled);
           Assert.False(((ToolStripItem)Host.Field(form, "tsbLayers")).Enabled);
@@ -135,6 +136,7 @@ namespace Evangeline.Tests
       {
         StartupForm form = Host.Gateway();
         RSSFeedContent feeds = (RSSFeedContent)Host.Field(form, "myFeedContent");
+        Host.Click(form, "tsbAnnouncements");
         Rss.RssChannel before = feeds.GetChannelByName(RSSFeedContent.MAPS);
         Host.Click(form, "tsmiRefreshContent");
         Assert.False(((ToolStripItem)Host.Field(form, "tsbMaps")).Enabled);

@@ -26,6 +26,8 @@ namespace Evangeline.Tests
     public static readonly List<string> Messages = new List<string>();
     public static string Temp;
     public static ArcMapWindow ArcMap;
+    /// <summary>The window's title and tree when the Gateway first loaded.</summary>
+    public static string[] FirstView;
 
     private static BlockingCollection<Action> s_queue = new BlockingCollection<Action>();
     private static HashSet<Form> s_closed = new HashSet<Form>();
@@ -180,7 +182,8 @@ namespace Evangeline.Tests
     /// </summary>
     public static StartupForm Gateway()
     {
-      if (ArcMap == null)
+      bool first = ArcMap == null;
+      if (first)
       {
         ArcMap = new ArcMapWindow(typeof(StartupForm).Assembly);
         ArcMap.LoadToolbar("Evangeline.EvangelineToolbar");
@@ -190,6 +193,8 @@ namespace Evangeline.Tests
       StartupForm form = StartupForm.Current;
       WaitFor(delegate { return form.Visible && Loaded(form); });
       Pump(300);
+      if (first)
+        FirstView = new[] { form.Text }.Concat(Titles(Tree(form).Nodes)).ToArray();
       return form;
     }
 
@@ -199,13 +204,11 @@ namespace Evangeline.Tests
     }
 
     /// <summary>
-    /// True once the worker has read the feeds: each channel button that loads is enabled.
+    /// True once the worker has read the central district's feeds.
     /// </summary>
     public static bool Loaded(StartupForm form)
     {
-      bool central = ((ToolStripItem)Field(form, "tsbMaps")).Enabled;
-      bool coastal = ((ToolStripItem)Field(form, "tsbAnnouncements")).Enabled && Messages.Any(m => m.Contains("could not be read"));
-      return (central || coastal) && ((ToolStripItem)Field(form, "tsslStatus")).Text == "Ready";
+      return ((ToolStripItem)Field(form, "tsbMaps")).Enabled && ((ToolStripItem)Field(form, "tsslStatus")).Text == "Ready";
     }
 
     public static TreeView Tree(StartupForm form)
