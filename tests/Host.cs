@@ -178,7 +178,7 @@ namespace Evangeline.Tests
 
     /// <summary>
     /// Starts ArcMap with the add-in once, clicks the EGIS Gateway command and waits until the
-    /// current server's feeds are loaded.
+    /// central district's feeds are loaded.
     /// </summary>
     public static StartupForm Gateway()
     {
