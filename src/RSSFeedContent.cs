@@ -142,6 +142,8 @@ namespace Evangeline
     {
       // Resetting Channel to null and Failed to false is what lets GetChannelByName download
       // again. Empty must be cleared as well, because GetChannelByName only ever sets it.
+      // The lock waits for a download that a worker thread has under way.
+      lock (m_Channels)
       for (int i = 0; i < m_Channels.Count; i++)
       {
         EGISGatewayChannel Channel = (EGISGatewayChannel)m_Channels[i];
@@ -164,6 +166,7 @@ namespace Evangeline
 
       // Find out which channels failed, if any.
       System.Collections.ArrayList FailedChannels = new System.Collections.ArrayList(NUM_CHANNELS);
+      lock (m_Channels)
       for (int i = 0; i < m_Channels.Count; i++)
       {
         // Get the channel object.
@@ -217,6 +220,7 @@ namespace Evangeline
       bool FoundNewItems = false;
 
       // Find out how many new items are in each channel.
+      lock (m_Channels)
       for (int i = 0; i < m_Channels.Count; i++)
       {
         // Get the channel object.
@@ -253,6 +257,8 @@ namespace Evangeline
     public Rss.RssChannel GetChannelByName(string ChannelName)
     {
       Rss.RssChannel TheChannel = null;
+      // The Gateway's worker thread and its UI thread both read channels; one at a time.
+      lock (m_Channels)
       foreach (EGISGatewayChannel Channel in m_Channels)
       {
         // Callers pass one of the name constants. Each name equals its display title, so either
@@ -335,6 +341,7 @@ namespace Evangeline
         // written. This does not reload feeds, so ClearFeeds must be called before channels use
         // the new server's URLs.
         TheKey.SetValue(RSSFeedContent.REG_KEY_VALUE_NAME_DEFAULT_SERVER, value);
+        TheKey.Close();
       }
     }
 
@@ -459,6 +466,7 @@ namespace Evangeline
                   regKeyValueName);
                 theURL = "";
               }
+              regDistrictKey.Close();
             }
           }
         }
@@ -508,6 +516,7 @@ namespace Evangeline
         catch
         {
         }
+        TheKey.Close();
       }
 
       // If no registry key was found in the user part of the registry, or the second setting

@@ -654,9 +654,9 @@ namespace Evangeline
 							{
 
 								string name = category.Name;
-								// Filter matching ignores case, consistent with the lower-cased
-								// entries in the filter list.
-								if (name.ToLower() == CategoryName.ToLower())
+								// Filter matching ignores case and surrounding spaces, consistent
+								// with the trimmed, lower-cased entries in the filter list.
+								if (name.Trim().ToLower() == CategoryName.ToLower())
 									doItem = true;
 
 							}
@@ -1141,7 +1141,9 @@ namespace Evangeline
 		private void StartupForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			// Closing only hides the form, so this instance and its feeds stay available. The
-			// toolbar is re-shown so the window can be reopened.
+			// toolbar is re-shown so the window can be reopened. Windows shutting down closes it.
+			if (e.CloseReason == System.Windows.Forms.CloseReason.WindowsShutDown)
+				return;
 			e.Cancel = true;
 			this.Hide();
 			ShowToolBar();
@@ -1296,6 +1298,7 @@ namespace Evangeline
 			try
 			{
 				path = (string)subKey.GetValue(USER_GUIDE_REG_KEY_VALUE_NAME);
+				subKey.Close();
 			}
 			catch
 			{
@@ -1318,6 +1321,7 @@ namespace Evangeline
 			try
 			{
 				path = (string)subKey.GetValue(PATH_REG_KEY_VALUE_NAME);
+				subKey.Close();
 			}
 			catch
 			{

@@ -226,7 +226,7 @@ namespace Evangeline
       Dt = Dt.AddSeconds(SecondsSince1970);
 
       // Adjust for the current time zone.
-      Dt = Dt.AddHours(TimeZone.CurrentTimeZone.GetUtcOffset(Dt).Hours);
+      Dt = Dt.Add(TimeZone.CurrentTimeZone.GetUtcOffset(Dt));
 
       return Dt;
     }

@@ -1,6 +1,11 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using Microsoft.Win32;
 using Xunit;
 
@@ -97,6 +102,45 @@ namespace Evangeline.Tests
         finally
         {
           feeds.CurrentDistrictServer = "central";
+        }
+      });
+    }
+
+    [Fact]
+    public void ClearingDuringADownloadIsNotUndoneByIt()
+    {
+      Host.Run(delegate
+      {
+        TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+        server.Start();
+        RegistryKey rss = Registry.LocalMachine.OpenSubKey(GATEWAY_KEY + @"\RSS", true);
+        rss.CreateSubKey("slow").SetValue("LAYERS_URL", "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/layers.xml");
+        RSSFeedContent feeds = new RSSFeedContent();
+        try
+        {
+          feeds.CurrentDistrictServer = "slow";
+          Thread worker = new Thread(delegate () { feeds.GetChannelByName(RSSFeedContent.LAYERS); });
+          worker.Start();
+          using (TcpClient download = server.AcceptTcpClient())
+          {
+            Thread refresh = new Thread(feeds.ClearFeeds);
+            refresh.Start();
+            refresh.Join(500);
+            byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\n\r\n" +
+              "<rss version=\"2.0\"><channel><title>Layers</title><link>http://x/</link><description>d</description></channel></rss>");
+            download.GetStream().Write(reply, 0, reply.Length);
+            download.Client.Shutdown(SocketShutdown.Send);
+            worker.Join();
+            refresh.Join();
+          }
+          EGISGatewayChannel layers = ((ArrayList)Host.Field(feeds, "m_Channels")).Cast<EGISGatewayChannel>().Single(c => c.ChannelTitle == RSSFeedContent.LAYERS);
+          Assert.Null(layers.Channel);
+        }
+        finally
+        {
+          server.Stop();
+          feeds.CurrentDistrictServer = "central";
+          rss.DeleteSubKeyTree("slow");
         }
       });
     }
