@@ -43,9 +43,9 @@ namespace Evangeline
 		}
 		static public StartupForm LooseSingleton()
 		{
-			StartupForm n = new StartupForm();
-			n.Closing += new System.ComponentModel.CancelEventHandler(n.KeepAlive);
-			return n;
+			StartupForm form = new StartupForm();
+			form.Closing += new System.ComponentModel.CancelEventHandler(form.KeepAlive);
+			return form;
 		}
 
 		private void KeepAlive(object sender, System.ComponentModel.CancelEventArgs e)
@@ -390,7 +390,7 @@ namespace Evangeline
 		private void InitChannel(string ChannelName)
 		{
 			// The window title takes the form "EGIS Gateway - <server> - Layers".
-			string Separator = StartupForm.TITLE_BAR1 + myFeedContent.CurrentDistrictServer + StartupForm.TITLE_BAR2;
+			string TitlePrefix = StartupForm.TITLE_BAR1 + myFeedContent.CurrentDistrictServer + StartupForm.TITLE_BAR2;
 
 			switch (ChannelName)
 			{
@@ -403,7 +403,7 @@ namespace Evangeline
 					this.panBottomPannel.Visible = false;
                     this.panLoadMap.Visible = false;
 					this.treeMSItems.MultiSelect = false;
-					this.Text = Separator + "Announcements";
+					this.Text = TitlePrefix + "Announcements";
 					break;
 				case "Maps":
 					this.SetFilterByGroupVisible(false);
@@ -414,7 +414,7 @@ namespace Evangeline
 					this.panBottomPannel.Visible = false;
                     this.panLoadMap.Visible = true;
 					this.treeMSItems.MultiSelect = false;
-					this.Text = Separator + "Maps";
+					this.Text = TitlePrefix + "Maps";
 					break;
 				case "Layers":
 					this.SetFilterByGroupVisible(true);
@@ -427,7 +427,7 @@ namespace Evangeline
 					// Multiple selection is on only for Layers, where several layers can be added
 					// at once.
 					this.treeMSItems.MultiSelect = true;
-					this.Text = Separator + "Layers";
+					this.Text = TitlePrefix + "Layers";
 					break;
 			}
 
@@ -880,9 +880,9 @@ namespace Evangeline
 		private void FilterByComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			string currentChannelName = this.myFeedContent.CurrentChannelName;
-			string newTreeNode = this.FilterByComboBox.SelectedItem.ToString();
+			string categoryName = this.FilterByComboBox.SelectedItem.ToString();
 
-			RefreshItems(currentChannelName, newTreeNode);
+			RefreshItems(currentChannelName, categoryName);
 
 		}
 
@@ -991,16 +991,16 @@ namespace Evangeline
 
 			ShowStatusStartAction(true, ACTION_LOADING_LAYERS, Cursors.WaitCursor);
 
-			foreach (TreeNode mytemp in treeNodesArray)
+			foreach (TreeNode treeNode in treeNodesArray)
 			{
-				if (mytemp == null)
+				if (treeNode == null)
 					continue;
 
 				// Folder nodes have no RssItem and are skipped.
-				if (mytemp.Nodes.Count != 0)
+				if (treeNode.Nodes.Count != 0)
 					continue;
 
-				RssItem item = (RssItem)mytemp.Tag;
+				RssItem item = (RssItem)treeNode.Tag;
 
 				RssEnclosure enclosure = item.Enclosure;
 				if (enclosure != null)
