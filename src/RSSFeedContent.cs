@@ -122,10 +122,6 @@ namespace Evangeline
       }
       else
       {
-        // Get the number of subordinate keys (The total number of Districts or
-        // servers available, RSS).
-        int NumDistricts = m_regRSSKey.SubKeyCount;
-
         // Get the names of the subordinate keys (The District/RSS server names).
         m_DistrictServerNames = m_regRSSKey.GetSubKeyNames();
 
@@ -383,7 +379,6 @@ namespace Evangeline
       catch
       {
         System.Windows.Forms.MessageBox.Show("Failed to read the RSS feed: "+UrlForThisChannel);
-        EGISGatewayFeed = null;
         return null;
       }
 

@@ -1005,7 +1005,7 @@ namespace Evangeline
 				RssEnclosure enclosure = item.Enclosure;
 				if (enclosure != null)
 				{
-					string strUrl = enclosure.Url.AbsoluteUri.ToString();
+					string strUrl = enclosure.Url.AbsoluteUri;
 					System.Net.WebClient webClient = new WebClient();
 					TempFileCollection tempFileCollection = new TempFileCollection();
 					string strPrefix = "Temp";
@@ -1286,10 +1286,7 @@ namespace Evangeline
 
 		private string GetUserGuideURL()
 		{
-			string path = "";
-			path = GetAppPath() + GetUserGuideRelativePath();
-
-			return path;
+			return GetAppPath() + GetUserGuideRelativePath();
 		}
 		private string GetUserGuideRelativePath()
 		{
@@ -1361,7 +1358,7 @@ namespace Evangeline
 					RssEnclosure enclosure = item.Enclosure;
 					if (enclosure != null)
 					{
-						string strUrl = enclosure.Url.AbsoluteUri.ToString();
+						string strUrl = enclosure.Url.AbsoluteUri;
 						System.Net.WebClient webClient = new WebClient();
 
 						string strPrefix = item.Title.Trim();
@@ -1386,7 +1383,6 @@ namespace Evangeline
 							if (myApp == null)
 								MessageBox.Show("myApp is null");
 
-							IMap map = ((IMxDocument)myApp.Document).FocusMap;
 							OpenMapFromFile(MyTempLocation);
 						}
 
