@@ -547,7 +547,6 @@ namespace Evangeline
       foreach (Rss.RssChannel aChannel in myFeed.Channels)
       {
         retVal = aChannel;
-        // Only the first channel of a multi-channel feed is shown.
         break;   // Only the first channel is used.
       }
 
