@@ -204,7 +204,7 @@ namespace Evangeline
 
 			// A channel whose description is "Empty Channel" is treated the same as a missing one.
 			// Callers get null and the channel's button stays disabled.
-			if ((UpdatedChannel != null) && (UpdatedChannel.Description != "Empty Channel"))
+			if ((UpdatedChannel != null) && (UpdatedChannel.Description != RSSFeedContent.EMPTY_CHANNEL_DESCRIPTION))
 			{
 
 				// Channel buttons start disabled and are enabled only after their feed loads
@@ -814,7 +814,7 @@ namespace Evangeline
             ShowStatusGeneric(statusText);
             // The cursor is reset only when myStatus reports that no action remains, so
             // overlapping actions keep the busy cursor.
-            if (ChangeMouseCursor && (statusText == "Ready"))
+            if (ChangeMouseCursor && (statusText == ComplexStatus.READY))
                 this.Cursor = Cursors.Arrow;
         }
 
